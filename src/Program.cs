@@ -54,8 +54,9 @@ public class Program {
 		screen.AppendLine("Scene " + player.scene);
 		foreach (MonoBehaviour script in player.scripts) {
 			foreach (FieldInfo field in script.GetType().GetFields()) {
-				TextMesh text = field.GetValue(script) as TextMesh;
-				SpriteRenderer sprite = field.GetValue(script) as SpriteRenderer;
+				object value = field.GetValue(script);
+				TextMesh text = value as TextMesh;
+				SpriteRenderer sprite = value as SpriteRenderer;
 				if (text != null && Visible(text.color)) {
 					screen.AppendLine(text.name + ": " + text.text);
 				}

@@ -22,8 +22,9 @@ public class GameTests {
 	static string Shown (MonoBehaviour script) {
 		List<string> names = new List<string>();
 		foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)) {
-			TextMesh text = field.GetValue(script) as TextMesh;
-			SpriteRenderer sprite = field.GetValue(script) as SpriteRenderer;
+			object value = field.GetValue(script);
+			TextMesh text = value as TextMesh;
+			SpriteRenderer sprite = value as SpriteRenderer;
 			if (text != null && text.color.Equals(Color.white) || sprite != null && sprite.color.Equals(Color.white)) {
 				names.Add(field.Name);
 			}
